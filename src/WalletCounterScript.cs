@@ -60,14 +60,13 @@ public class WalletCounterScript : MonoBehaviour
     }
 
     /// <summary>
-    /// A button turns green only when the wallet is strictly greater than that duck's cost, so a
-    /// wallet exactly equal to the cost still shows gray.
+    /// A button turns green when the wallet holds at least that duck's cost, as SpawnUnit buys it.
     /// </summary>
     public void updateButtonColours()
     {
         // Update the colors of the button, only colored if affordable.
         // Button1
-        if (this.GameManager.GetWallet() > this.SpawnManager.duckValue_1)
+        if (this.GameManager.GetWallet() >= this.SpawnManager.duckValue_1)
         {
             // Set the component
             Button1.GetComponent<Image>().color = Color.green;
@@ -79,7 +78,7 @@ public class WalletCounterScript : MonoBehaviour
         }
 
         // Button2
-        if (this.GameManager.GetWallet() > this.SpawnManager.duckValue_2)
+        if (this.GameManager.GetWallet() >= this.SpawnManager.duckValue_2)
         {
             // Set the component
             Button2.GetComponent<Image>().color = Color.green;
@@ -91,7 +90,7 @@ public class WalletCounterScript : MonoBehaviour
         }
 
         // Button3
-        if (this.GameManager.GetWallet() > this.SpawnManager.duckValue_3)
+        if (this.GameManager.GetWallet() >= this.SpawnManager.duckValue_3)
         {
             // Set the component
             Button3.GetComponent<Image>().color = Color.green;
@@ -103,7 +102,7 @@ public class WalletCounterScript : MonoBehaviour
         }
 
         // Button4
-        if (this.GameManager.GetWallet() > this.SpawnManager.duckValue_4)
+        if (this.GameManager.GetWallet() >= this.SpawnManager.duckValue_4)
         {
             // Set the component
             Button4.GetComponent<Image>().color = Color.green;
