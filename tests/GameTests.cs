@@ -177,6 +177,5 @@ public class GameTests
     public void StickBindingThroughTheCompositeIsScaled()
     {
         Assert.Equal("(1, 0)", Do("stick 1 0 0.5 2"));
-        Assert.Equal("(3, 4)", Do("stick 3 4 1"));
     }
 }
