@@ -46,14 +46,14 @@ namespace UnityEngine
                     if (Overlap(bounds[i], bounds[j]))
                     {
                         now.Add((colliders[i], colliders[j]));
-                        Simulation.Send(colliders[i], "OnTriggerStay", colliders[j]);
-                        Simulation.Send(colliders[j], "OnTriggerStay", colliders[i]);
+                        Simulation.Send(colliders[i].gameObject, "OnTriggerStay", colliders[j]);
+                        Simulation.Send(colliders[j].gameObject, "OnTriggerStay", colliders[i]);
                     }
             foreach (var (a, b) in touching)
                 if (!now.Contains((a, b)) && !now.Contains((b, a)) && !a.gameObject.destroyed && !b.gameObject.destroyed)
                 {
-                    Simulation.Send(a, "OnTriggerExit", b);
-                    Simulation.Send(b, "OnTriggerExit", a);
+                    Simulation.Send(a.gameObject, "OnTriggerExit", b);
+                    Simulation.Send(b.gameObject, "OnTriggerExit", a);
                 }
             touching = now;
         }
