@@ -39,7 +39,7 @@ public class Construct : Ducky
         if(march && !atBase)
             move();
         
-        if(health <= 0)
+        if(health <= 0 && alive)
             StartCoroutine(Die());
     }
 }

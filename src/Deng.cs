@@ -41,8 +41,9 @@ public class Deng : Ducky
         // The alive check limits the kill reward to one payout, because Die clears alive.
         if(health <= 0 && alive)
         {
-            // The reward equals this unit's health constant, 1000.
-            WalletCounterScript.instance.addWallet(DENG_HP);
+            // The reward for an enemy unit equals this unit's health constant, 1000.
+            if(type == UnitType.enemy)
+                WalletCounterScript.instance.addWallet(DENG_HP);
             StartCoroutine(Die());
         }
     }

@@ -40,7 +40,8 @@ public class Doctor : Ducky
         // or below zero.
         if(health <= 0 && alive)
         {
-            WalletCounterScript.instance.addWallet(500);
+            if(type == UnitType.enemy)
+                WalletCounterScript.instance.addWallet(500);
             StartCoroutine(Die());
         }
     }

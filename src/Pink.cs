@@ -38,8 +38,9 @@ public class Pink : Ducky
         
         if(health <= 0 && alive)
         {
-            // The alive guard limits the 800 reward to a single payout.
-            WalletCounterScript.instance.addWallet(800);
+            // The alive guard limits the 800 reward to a single payout, paid for an enemy unit only.
+            if(type == UnitType.enemy)
+                WalletCounterScript.instance.addWallet(800);
             StartCoroutine(Die());
         }
     }

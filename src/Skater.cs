@@ -37,7 +37,7 @@ public class Skater : Ducky
         if(march && !atBase)
             move();
         
-        if(health <= 0)
+        if(health <= 0 && alive)
             StartCoroutine(Die());
     }
 }

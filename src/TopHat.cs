@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Light melee unit worth 200 when it dies.
+/// Light melee unit worth 200 when an enemy one dies.
 /// </summary>
 public class TopHat : Ducky
 {
@@ -43,8 +43,9 @@ public class TopHat : Ducky
         // The alive check limits the payout to one, because Die clears alive.
         if(health <= 0 && alive)
         {
+            if(type == UnitType.enemy)
+                WalletCounterScript.instance.addWallet(200);
             type = UnitType.dead;
-            WalletCounterScript.instance.addWallet(200);
             StartCoroutine(Die());
         }
     }

@@ -41,7 +41,7 @@ public class Yellow : Ducky
         {
             move();
         }
-        if (health <= 0)
+        if (health <= 0 && alive)
         {
             StartCoroutine(Die());
         }

@@ -84,7 +84,7 @@ public class GameTests
     }
 
     [Fact] // J6
-    public void DucksMarchFightSinkAndPayTheirReward()
+    public void DucksMarchFightSinkAndOnlyEnemiesPayTheirReward()
     {
         Do("play", "spawn 1", "wait 4");
         Assert.InRange(One<GameManager>().GetEnemyBaseHP(), 940, 970);
@@ -95,7 +95,10 @@ public class GameTests
         var wallet = One<GameManager>().GetWallet();
         Do("wait 3.5");
         Assert.Empty(Ducks<Pink>(7));
-        Assert.InRange(One<GameManager>().GetWallet() - wallet - 800, 0, 8);
+        Assert.InRange(One<GameManager>().GetWallet() - wallet, 0, 8);
+        wallet = One<GameManager>().GetWallet();
+        Do("spawn 3", "wait 7");
+        Assert.InRange(One<GameManager>().GetWallet() - wallet + 150 - 200, 0, 15);
     }
 
     [Fact]
