@@ -17,8 +17,8 @@ public class Construct : Ducky
         atkRate = 3;
         health = CONSTRUCT_HP;
         damage = 35;
-        // Takes the value of DENG_HP, 1000, which ButtonDisabler reads as one second.
-        cooldown = DENG_HP;
+        // 1000 ms, which ButtonDisabler reads as one second.
+        cooldown = 1000;
         range = 0.75f;
 
         if(type == UnitType.player)

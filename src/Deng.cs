@@ -17,7 +17,7 @@ public class Deng : Ducky
         atkRate = 60;
         health = DENG_HP;
         damage = 2;
-        cooldown = DENG_HP;
+        cooldown = 1000;
         range = 0.2f;
 
         if(type == UnitType.player)
@@ -41,9 +41,8 @@ public class Deng : Ducky
         // The alive check limits the kill reward to one payout, because Die clears alive.
         if(health <= 0 && alive)
         {
-            // The reward for an enemy unit equals this unit's health constant, 1000.
             if(type == UnitType.enemy)
-                WalletCounterScript.instance.addWallet(DENG_HP);
+                WalletCounterScript.instance.addWallet(1000);
             StartCoroutine(Die());
         }
     }

@@ -17,7 +17,7 @@ public class Sailor : Ducky
         atkRate = 5;
         health = SAILOR_HP;
         damage = 25;
-        cooldown = DENG_HP;
+        cooldown = 1000;
         range = 0.9f;
 
         if(type == UnitType.player)

@@ -17,7 +17,7 @@ public class Skater : Ducky
         atkRate = 7;
         health = SKATER_HP;
         damage = 20;
-        cooldown = DENG_HP;
+        cooldown = 1000;
         range = 0.6f;
 
         if(type == UnitType.player)

@@ -18,7 +18,7 @@ public class TopHat : Ducky
         atkRate = 4;
         health = TOPHAT_HP;
         damage = 8;
-        cooldown = DENG_HP;
+        cooldown = 1000;
         range = 0.5f;
 
         if(type == UnitType.player)

@@ -13,7 +13,7 @@ public class Yellow : Ducky
         atkRate = 10;
         health = 75;
         damage = 15;
-        cooldown = DENG_HP;
+        cooldown = 1000;
         range = 0.5f;
         // Player units march left and enemy units march right; any other type keeps its default
         // direction.
