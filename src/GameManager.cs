@@ -82,8 +82,8 @@ public class GameManager : MonoBehaviour
         enemyShipHP = initialHP;
         
         // Layer 7 holds player units and layer 6 holds enemy units, passed here as bit masks.
-        burnDucks((1 << 7)); //player
-        burnDucks((1 << 6)); //enemy
+        burnDucks(1 << 7); //player
+        burnDucks(1 << 6); //enemy
         
     }
     
@@ -100,15 +100,15 @@ public class GameManager : MonoBehaviour
 
     private void burnDucks(LayerMask layer)
     {
-        Debug.Log(((int)Mathf.Pow(2, (int)layer)).ToString() + ", " + layer.ToString());
+        Debug.Log(((int)Mathf.Pow(2, layer)).ToString() + ", " + layer.ToString());
         // The search box matches this object's position and scale, and only colliders on the given
         // layer are returned.
-        Collider[] temp = Physics.OverlapBox(transform.position, transform.localScale / 2, Quaternion.identity, (int)layer);
-        for(int i = 0; i < temp.Length; i++)
+        Collider[] colliders = Physics.OverlapBox(transform.position, transform.localScale / 2, Quaternion.identity, layer);
+        for(int i = 0; i < colliders.Length; i++)
         {
             // The bases share these layers, so they are excluded by tag.
-            if(temp[i].tag != "Player Base" && temp[i].tag != "Enemy Base")
-                Destroy(temp[i].gameObject);
+            if(colliders[i].tag != "Player Base" && colliders[i].tag != "Enemy Base")
+                Destroy(colliders[i].gameObject);
         }    
     }
 }
