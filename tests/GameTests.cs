@@ -20,7 +20,7 @@ public class GameTests
         return screen;
     }
 
-    [Fact] // J1
+    [Fact]
     public void PlayOpensTheGameAndQuitEndsTheProgram()
     {
         Assert.StartsWith("scene 1", Do("play"));
@@ -29,7 +29,7 @@ public class GameTests
         Assert.True(Application.hasQuit);
     }
 
-    [Fact] // J2
+    [Fact]
     public void MatchStartsWithFullBasesAndEarnsIncome()
     {
         Do("play");
@@ -39,7 +39,7 @@ public class GameTests
         Assert.Contains("Wallet: $503", Do("wait 1"));
     }
 
-    [Fact] // J3
+    [Fact]
     public void SpawnButtonAndKeyQBuyDucksAtThePlayerBase()
     {
         Assert.Contains("Wallet: $450", Do("play", "spawn 1"));
@@ -55,7 +55,7 @@ public class GameTests
         Assert.Empty(Ducks<Skater>(7));
     }
 
-    [Fact] // J4
+    [Fact]
     public void ClickedButtonIsHiddenUntilTheCooldownReadFromThePrefab()
     {
         Assert.Contains("Button2 hidden", Do("play", "spawn 2"));
@@ -70,7 +70,7 @@ public class GameTests
         Assert.Contains("Button1 green, Button2 green, Button3 green, Button4 green", screen);
     }
 
-    [Fact] // J5
+    [Fact]
     public void ButtonsTurnGreenWhenAffordableAndGrayWhenNotEveryTwoSeconds()
     {
         Do("play");
@@ -83,7 +83,7 @@ public class GameTests
         Assert.Contains("Button1 green, Button2 green, Button3 gray, Button4 gray", game.Screen());
     }
 
-    [Fact] // J6
+    [Fact]
     public void DucksMarchFightSinkAndOnlyEnemiesPayTheirReward()
     {
         Do("play", "spawn 1", "wait 4");
@@ -110,7 +110,7 @@ public class GameTests
         Assert.Empty(Ducks<Pink>(7));
     }
 
-    [Fact] // J7
+    [Fact]
     public void BaseLabelsRefreshOnEachHitAndEveryTwoSeconds()
     {
         Do("play");
@@ -121,7 +121,7 @@ public class GameTests
         Assert.DoesNotContain("Enemy HP Label: HP: 1000", screen);
     }
 
-    [Fact] // J8
+    [Fact]
     public void EnemyWavesAndTheBurstAtNineHundredFireOnce()
     {
         Assert.Contains("enemy ducks: Pink x1", Do("play", "wait 5"));
@@ -134,7 +134,7 @@ public class GameTests
         Assert.Equal(8, Ducks<Doctor>(6).Length);
     }
 
-    [Fact] // J9
+    [Fact]
     public void WinResetsBothBasesAndRemovesEveryDuck()
     {
         Do("play", "spawn 1", "spawn 3", "spawn 4", "wait 2");
@@ -148,7 +148,7 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Enemy Base"));
     }
 
-    [Fact] // J10
+    [Fact]
     public void LosingOpensTheLoseScreenWhoseRestartReturnsToTheMenu()
     {
         Assert.StartsWith("scene 2", Do("play", "wait 60"));
@@ -164,7 +164,7 @@ public class GameTests
         Assert.StartsWith("scene 2", Do("wait 0.01"));
     }
 
-    [Fact] // J11
+    [Fact]
     public void ClickSwapsColourTurnsTheCameraAndTheObjectDrifts()
     {
         var rotation = One<cameraya>().camera.rotation;
@@ -176,7 +176,7 @@ public class GameTests
         Assert.Contains("Left Duck: white", Do("click Left Duck"));
     }
 
-    [Fact] // J12
+    [Fact]
     public void StickBindingThroughTheCompositeIsScaled()
     {
         Assert.Equal("(1, 0)", Do("stick 1 0 0.5 2"));
